@@ -346,9 +346,9 @@ namespace IxroRix.ImageResizer
                                 {
                                     try
                                     {
-                                        // Save(string) picks the encoder from the bitmap's own
-                                        // format, not from the extension in the path.
-                                        img.Save(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(saveFileDialog.FileName), System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName) + " (" + row.Cells[0].Value.ToString() + "x" + row.Cells[1].Value.ToString() + ")" + this._EinzelbildExtension));
+                                        // The resized bitmap is a new in-memory bitmap, so it is
+                                        // saved in the source picture's format.
+                                        img.Save(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(saveFileDialog.FileName), System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName) + " (" + row.Cells[0].Value.ToString() + "x" + row.Cells[1].Value.ToString() + ")" + this._EinzelbildExtension), _EinzelbildImage.RawFormat);
                                     }
                                     catch (Exception exe)
                                     {
@@ -374,7 +374,7 @@ namespace IxroRix.ImageResizer
                                             // Überprüfe, ob die Datei existiert
                                             if (!System.IO.File.Exists(new_path))
                                             {
-                                                img.Save(new_path);
+                                                img.Save(new_path, _EinzelbildImage.RawFormat);
                                                 savingIsDone = true;
                                                 break;
                                             }

@@ -1,0 +1,9 @@
+namespace IxroRix.Credentials.gControls
+{
+    /// <summary>
+    /// One item of a RichTextInformationCollection.
+    /// </summary>
+    public class RichTextInformation
+    {
+    }
+}
