@@ -258,6 +258,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
             // dgvAufgaben
             // 
             this.dgvAufgaben.AllowUserToAddRows = false;
+            this.dgvAufgaben.AllowUserToDeleteRows = false;
             this.dgvAufgaben.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.dgvAufgaben.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.SingleVertical;
             this.dgvAufgaben.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;

@@ -56,7 +56,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 {
                     // This reads the license only for the title. The field used for the job cap is
                     // filled later, in mainApplication_Shown.
-                    licObj = VerfyLicense.GetLicenseValues(LicenseParameters.getLicense(LicenseData.IxroRixLicenseProjektPath, 5)); //Projekt Lizenz Pfad
+                    licObj = VerfyLicense.GetLicenseValues(LicenseParameters.getLicense(LicenseData.IxroRixLicenseProjektPath, 11)); //Projekt Lizenz Pfad
                     if (licObj != null)
                     {
                         int Code = 0;
@@ -92,9 +92,9 @@ namespace IxroRix.DoMyJob.Framework.Forms
         private void tsbNeu_Click(object sender, EventArgs e)
         {
              bool onlyDemo = true;
-             // Editions above 1 take the capped branch. Codes of 1 or below may add jobs without a
-             // limit.
-             onlyDemo = _LicneseObj.EditionsCode > 1 ? true : false;
+             // A licence of edition 1 to 3 adds jobs without a limit. Any other code, such as -2
+             // without a licence, is the demo with at most 5 jobs.
+             onlyDemo = _LicneseObj.EditionsCode >= 1 && _LicneseObj.EditionsCode <= 3 ? false : true;
              if (!onlyDemo)
              {
                  Aufgabe l_Aufgabe = new Aufgabe(false, System.Guid.Empty);
@@ -328,7 +328,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
             {
                 // This reads the license into _LicneseObj, which tsbNeu_Click reads EditionsCode
                 // from. If anything here throws, the field keeps its previous value.
-                String filePath = LicenseParameters.getLicense(LicenseData.IxroRixLicenseProjektPath, 2);
+                String filePath = LicenseParameters.getLicense(LicenseData.IxroRixLicenseProjektPath, 11);
                 _LicneseObj = VerfyLicense.GetLicenseValues(filePath);
             }
             catch { }

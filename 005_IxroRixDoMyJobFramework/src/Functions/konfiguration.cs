@@ -8,7 +8,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <summary>
         /// Settings live per user under the roaming application data folder.
         /// </summary>
-        private static string GDirecroty = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "IxroRix", "IxroRix DoMyJob");
+        internal static string GDirecroty = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "IxroRix", "IxroRix DoMyJob");
         private static string KonfPath = GDirecroty + "\\konf.settings";
         private static string IniSection = "konf";
 

@@ -236,7 +236,6 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                                 Console.ForegroundColor = ConsoleColor.Blue;
                                                 if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + dtworker.Beschreibung + "\" darf nur beim ersten Start ausgeführt werden und wird daher übersprungen"); Console.ForegroundColor = ConsoleColor.White; }
                                                 datenbank.setLastCheck(dtworker.Id, DateTime.Now);
-                                                CheckAusloeser(dtworker, startTime, isConsoleMode, isFormMode);
                                             }
                                         }
 
