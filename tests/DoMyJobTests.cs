@@ -253,6 +253,16 @@ namespace IxroRix.Tests
         }
 
         [Fact]
+        public void StartApplicationStartsAProgramWithItsParameters()
+        {
+            string marker = Path.Combine(folder, "gestartet");
+            doStartApplication.StartApplication("/usr/bin/touch", marker);
+            for (int i = 0; i < 50 && !File.Exists(marker); i++) { Thread.Sleep(100); }
+            Assert.True(File.Exists(marker));
+            doStartApplication.StartApplication(Path.Combine(folder, "fehlt"), "");
+        }
+
+        [Fact]
         public void DemoRefusesASixthJob()
         {
             mainApplication window = new mainApplication();

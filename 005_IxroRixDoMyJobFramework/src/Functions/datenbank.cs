@@ -16,7 +16,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
     /// AufgabenObjekt property, booleans as 1/0. Writers return "1" or the error text; readers
     /// return null when the read fails.
     /// </summary>
-    internal class datenbank
+    public class datenbank
     {
         private static readonly PropertyInfo[] Spalten = typeof(AufgabenObjekt).GetProperties();
 
@@ -109,7 +109,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <summary>
         /// Legt den Ordner und die Tabelle an, falls sie fehlen
         /// </summary>
-        internal static string CreateDatabase()
+        public static string CreateDatabase()
         {
             try
             {
@@ -124,12 +124,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
             }
         }
 
-        internal static List<AufgabenObjekt> getJobList()
+        public static List<AufgabenObjekt> getJobList()
         {
             return Lesen("SELECT * FROM Aufgaben ORDER BY rowid", Guid.Empty);
         }
 
-        internal static AufgabenObjekt getJob(Guid id)
+        public static AufgabenObjekt getJob(Guid id)
         {
             List<AufgabenObjekt> liste = Lesen("SELECT * FROM Aufgaben WHERE Id = @Id", id);
             return liste == null ? null : liste.FirstOrDefault();
@@ -138,7 +138,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <summary>
         /// Speichert eine Aufgabe: ändert sie, wenn ihre Id schon gespeichert ist, sonst wird sie angelegt
         /// </summary>
-        internal static string setJob(AufgabenObjekt aufgabe)
+        public static string setJob(AufgabenObjekt aufgabe)
         {
             try
             {
@@ -155,7 +155,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
             }
         }
 
-        internal static string delteJob(Guid id)
+        public static string delteJob(Guid id)
         {
             try
             {
@@ -171,7 +171,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <summary>
         /// Sperrt (true) oder entsperrt (false) eine Aufgabe
         /// </summary>
-        internal static string setJobStatus(Guid id, bool gesperrt)
+        public static string setJobStatus(Guid id, bool gesperrt)
         {
             return Setzen(id, "Gesperrt", gesperrt);
         }
@@ -179,17 +179,17 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <summary>
         /// Gibt eine Aufgabe frei: Status "Leerlauf"
         /// </summary>
-        internal static string setJobNotActive(Guid id)
+        public static string setJobNotActive(Guid id)
         {
             return Setzen(id, "Status", false);
         }
 
-        internal static string setDeaktiviertBisNeustartStatus(Guid id, bool deaktiviert)
+        public static string setDeaktiviertBisNeustartStatus(Guid id, bool deaktiviert)
         {
             return Setzen(id, "DeaktiviereNachAusfuehrungStatus", converter.BooleanToInt32(deaktiviert));
         }
 
-        internal static string setLastCheck(Guid id, DateTime zeitpunkt)
+        public static string setLastCheck(Guid id, DateTime zeitpunkt)
         {
             return Setzen(id, "LetzePruefung", zeitpunkt);
         }
