@@ -212,6 +212,9 @@ namespace IxroRix.Tests
                 Assert.False(Fires(j => { j.BestimmteZeit = true; j.BestimmteZeitWert = DateTime.Now.AddHours(2); }));
                 Assert.True(Fires(j => { j.Zeitspanne = true; j.ZeitspanneStart = DateTime.Now.AddMinutes(-5); j.ZeitspanndeEnde = DateTime.Now.AddMinutes(5); }));
                 Assert.False(Fires(j => { j.Zeitspanne = true; j.ZeitspanneStart = DateTime.Now.AddMinutes(5); j.ZeitspanndeEnde = DateTime.Now.AddMinutes(10); }));
+                DateTime heute = DateTime.Today;
+                Assert.True(checkDateTimeReached.TimeSpanReached(heute.AddHours(1), heute.AddHours(22), heute.AddHours(6)));
+                Assert.False(checkDateTimeReached.TimeSpanReached(heute.AddHours(12), heute.AddHours(22), heute.AddHours(6)));
                 Assert.True(Fires(j => { j.NetzlaufwerkVerbunden = true; j.NetzlaufwerkVerbundenName = folder + "| (Test)"; }));
                 Assert.False(Fires(j => { j.NetzlaufwerkVerbunden = true; j.NetzlaufwerkVerbundenName = folder; }));
                 Assert.True(Fires(j => { j.NetzlaufwerkNichtVerbunden = true; j.NetzlaufwerkNichtVerbundenName = Path.Combine(folder, "fehlt") + "|"; }));
@@ -259,7 +262,28 @@ namespace IxroRix.Tests
             doStartApplication.StartApplication("/usr/bin/touch", marker);
             for (int i = 0; i < 50 && !File.Exists(marker); i++) { Thread.Sleep(100); }
             Assert.True(File.Exists(marker));
-            doStartApplication.StartApplication(Path.Combine(folder, "fehlt"), "");
+            Assert.ThrowsAny<Exception>(() => doStartApplication.StartApplication(Path.Combine(folder, "fehlt"), ""));
+        }
+
+        private static bool Sends(string pipe)
+        {
+            Thread client = new Thread(() => pipeCommunication.PipeClient(pipe, "id")) { IsBackground = true };
+            client.Start();
+            return client.Join(15000);
+        }
+
+        [Fact]
+        public void PipeClientGivesUpWithoutAServerAndTheServerOutlivesItsClients()
+        {
+            string pipe = "ixrorix-test-" + Guid.NewGuid();
+            Assert.True(Sends(pipe));
+            string received = null;
+            Thread server = new Thread(() => received = pipeCommunication.PipeServer(pipe)) { IsBackground = true };
+            server.Start();
+            Assert.True(Sends(pipe));
+            Thread.Sleep(1000);
+            // Mono's pipes cannot drain, so there the server waits on for the next client
+            Assert.True(server.IsAlive || received == "id");
         }
 
         [Fact]

@@ -56,6 +56,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     DateTime tomorrow = DateTime.Now.AddDays(1);
                     endTimeNow = new DateTime(tomorrow.Year, tomorrow.Month, tomorrow.Day,
                                         endTime.Hour, endTime.Minute, endTime.Second);
+                    // After midnight but before the end time the window began yesterday
+                    if (datetimenow.TimeOfDay <= endTime.TimeOfDay)
+                    {
+                        startTimeNow = startTimeNow.AddDays(-1);
+                        endTimeNow = endTimeNow.AddDays(-1);
+                    }
                 }
 
                 if (startTimeNow > endTimeNow)
@@ -98,11 +104,13 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 {
                     try
                     {
-                        var p = new System.Net.NetworkInformation.Ping();
-                        var reply = p.Send(IP);
+                        using (var p = new System.Net.NetworkInformation.Ping())
+                        {
+                            var reply = p.Send(IP);
 
-                        if ((int)reply.Status == 0)
-                            result = true;
+                            if ((int)reply.Status == 0)
+                                result = true;
+                        }
                     }
                     catch
                     {
@@ -200,12 +208,20 @@ namespace IxroRix.DoMyJob.Framework.Functions
         {
             ServiceController serv = new ServiceController(Servicename);
 
-            if (serv.Status == ServiceControllerStatus.Running)
+            try
             {
-                serv.Dispose();
-                return true;
+                if (serv.Status == ServiceControllerStatus.Running)
+                {
+                    serv.Dispose();
+                    return true;
+                }
+                else
+                {
+                    serv.Dispose();
+                    return false;
+                }
             }
-            else
+            catch
             {
                 serv.Dispose();
                 return false;
@@ -223,13 +239,15 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <returns>True, wenn Prozess bereits läuft, ansonsten False</returns>
         public static bool CheckIfAProcessIsRunning(string processname)
         {
+            bool running = false;
             foreach (Process proc in Process.GetProcesses())
             {
-                if (proc.ProcessName.Contains(processname))
-                    return true;
+                if (proc.ProcessName == processname)
+                    running = true;
+                proc.Dispose();
             }
 
-            return false;
+            return running;
         }
     }
     public class crypting

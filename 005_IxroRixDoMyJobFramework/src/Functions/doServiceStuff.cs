@@ -27,6 +27,10 @@ namespace IxroRix.DoMyJob.Framework.Functions
             {
                 return ex.Message.ToString();
             }
+            finally
+            {
+                service.Dispose();
+            }
         }
 
 
@@ -53,6 +57,10 @@ namespace IxroRix.DoMyJob.Framework.Functions
             {
                 return ex.Message.ToString();
             }
+            finally
+            {
+                service.Dispose();
+            }
         }
 
 
@@ -73,8 +81,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
 
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
 
-                service.Stop();
-                service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, timeout);
+                // A service that is already stopped is only started
+                if (service.Status != System.ServiceProcess.ServiceControllerStatus.Stopped)
+                {
+                    service.Stop();
+                    service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, timeout);
+                }
 
                 // count the rest of the timeout
                 int millisec2 = Environment.TickCount;
@@ -90,6 +102,10 @@ namespace IxroRix.DoMyJob.Framework.Functions
             catch (Exception ex)
             {
                 return ex.Message.ToString();
+            }
+            finally
+            {
+                service.Dispose();
             }
         }
 

@@ -9,16 +9,10 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <param name="parameter"></param>
         public static void StartApplication(string path, string parameter)
         {
-            try
-            {
-                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
-                startInfo.FileName = path;
-                startInfo.Arguments = parameter;
-                System.Diagnostics.Process.Start(startInfo);
-
-            }
-            catch { }
-
+            System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
+            startInfo.FileName = path;
+            startInfo.Arguments = parameter;
+            System.Diagnostics.Process.Start(startInfo);
         }
     }
 }

@@ -41,6 +41,8 @@ namespace IxroRix.DoMyJob.Framework.Functions
         internal static string SendMail(string emailTo, string emailCC,string emailBCC, string subject, string body, System.Collections.ArrayList attachments,bool IsBodyHtml)
         {
             string result = string.Empty;
+            MailMessage mail = null;
+            SmtpClient smtpServer = null;
 
             try
             {
@@ -102,7 +104,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     }
 
 
-                    MailMessage mail =
+                    mail =
                                 new MailMessage(emailFrom.ToString(), emailTo);
 
                                 mail.Subject = subject;
@@ -155,7 +157,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                 }
                                 
                
-                    SmtpClient smtpServer = new SmtpClient(konfigurationsObject.SmtpServer, konfigurationsObject.SmtpPort);
+                    smtpServer = new SmtpClient(konfigurationsObject.SmtpServer, konfigurationsObject.SmtpPort);
 
                                 smtpServer.UseDefaultCredentials = false;
                                 smtpServer.Credentials = (System.Net.ICredentialsByHost)new NetworkCredential(konfigurationsObject.SmtpBenutzer, konfigurationsObject.SmtpPassword);
@@ -176,9 +178,6 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                         }
                                     }
                                 }
-                                // Dispose is skipped if Send throws, because it is not in a
-                                // finally block.
-                                smtpServer.Dispose();
 
 
 
@@ -194,6 +193,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
             {
                 result = result + ex.Message.ToString();
 
+            }
+            finally
+            {
+                // Releases the connection and the attachment files, also after an error
+                if (smtpServer != null) { smtpServer.Dispose(); }
+                if (mail != null) { mail.Dispose(); }
             }
 
 

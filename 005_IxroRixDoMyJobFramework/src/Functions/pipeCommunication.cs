@@ -27,12 +27,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     {
                         try
                         {
-                            // Connect without a timeout waits forever for a server; a failure is
-                            // ignored and the read below then throws on the worker thread.
-                            pipeStream.Connect();
+                            // Waits at most 5 seconds for a server; without one nothing is sent.
+                            pipeStream.Connect(5000);
                         }
                         catch
                         {
+                            return;
                         }
                     }
 
@@ -130,7 +130,9 @@ namespace IxroRix.DoMyJob.Framework.Functions
                               System.IO.StreamWriter writer = new System.IO.StreamWriter(pipeStream);
 
 
-                              // Wait until the client connects
+                              // Wait until the client connects; the stream is disposed when
+                              // the worker leaves the loop through its abort
+                              using (pipeStream)
                               while (true)
                               {
                                   try
@@ -162,20 +164,21 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                   catch { }
                                   finally
                                   {
-                                      // Disconnect and Dispose happen only while a client is still
-                                      // connected; otherwise the stream stays open.
-                                      pipeStream.WaitForPipeDrain();
+                                      // A client still connected is drained and disconnected, so
+                                      // the loop can wait for the next one; a failure here keeps
+                                      // the message already read.
                                       if (pipeStream.IsConnected)
                                       {
                                           try
                                           {
-                                              pipeStream.Disconnect();
-                                              pipeStream.Dispose();
+                                              pipeStream.WaitForPipeDrain();
                                           }
-                                          catch (Exception ex)
+                                          catch { }
+                                          try
                                           {
-                                              returnString = ex.Message.ToString();
+                                              pipeStream.Disconnect();
                                           }
+                                          catch { }
                                       }
                                   }
 

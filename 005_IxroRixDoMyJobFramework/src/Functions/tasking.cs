@@ -193,7 +193,6 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                         Console.ForegroundColor = ConsoleColor.Red;
                                         Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + an.Message.ToString());
                                         Console.ForegroundColor = ConsoleColor.White;
-                                        startTasking(isConsoleMode, firstStart, isFormMode);
                                     }
                                     else
                                     {
@@ -266,9 +265,9 @@ namespace IxroRix.DoMyJob.Framework.Functions
                             {
                                 if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + am.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
                                 // Waits about 1 second before starting over after an error in the
-                                // job pass.
+                                // job pass: the next pass is due at once.
                                 realPuase(1050);
-                                startTasking(isConsoleMode, firstStart, isFormMode);
+                                naecherdurchlauf = DateTime.Now;
                             }
                         }
                         else
@@ -322,6 +321,8 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 {
                     EventLog.WriteEntry("IxroRix DoMyJob", ai.Message.ToString());
                 }
+                // The restarted main loop runs again until stopTime is moved into the past.
+                stopTime = DateTime.Now.AddYears(100);
                 startTasking(isConsoleMode, firstStart, isFormMode);
             }
         }
@@ -984,18 +985,14 @@ namespace IxroRix.DoMyJob.Framework.Functions
         }
 
         /// <summary>
-        /// The count is of 1 ms sleeps, so the argument is roughly milliseconds and the real wait
-        /// is longer. Example: realPuase(100) waits at least 100 ms. Exceptions from Sleep are
-        /// swallowed.
+        /// The argument is in milliseconds. Example: realPuase(100) waits about 100 ms. Exceptions
+        /// from Sleep are swallowed.
         /// </summary>
         private static void realPuase(int sceonds)
         {
             try
             {
-                for (int i = 0; i < sceonds; i++)
-                {
-                    System.Threading.Thread.Sleep(1);
-                }
+                System.Threading.Thread.Sleep(sceonds);
             }
             catch { }
         }
