@@ -92,9 +92,12 @@ namespace IxroRix.Tests
         }
 
         [Fact]
-        public void DataGridViewDesignsSetAlternatingAndWholeRowStyles()
+        public void DataGridViewDesignsStyleEveryRow()
         {
             DataGridView grid = new DataGridView();
+            grid.Columns.Add("Eintrag", "Eintrag");
+            grid.Rows.Add("erste Zeile");
+            grid.Rows.Add("zweite Zeile");
             Font font = new Font("Tahoma", 9);
             IxroRixDataGridView.setDataGridViewDesign(grid, Color.Red, Color.Blue, BorderStyle.None, DataGridViewHeaderBorderStyle.Raised,
                 DataGridViewHeaderBorderStyle.Sunken, Color.Green, Color.Yellow, DataGridViewContentAlignment.BottomRight,
@@ -102,10 +105,12 @@ namespace IxroRix.Tests
 
             Assert.Equal(Color.Red, grid.GridColor);
             Assert.Equal(BorderStyle.None, grid.BorderStyle);
-            Assert.Equal(Color.Green, grid.AlternatingRowsDefaultCellStyle.BackColor);
-            Assert.Equal(DataGridViewContentAlignment.BottomRight, grid.AlternatingRowsDefaultCellStyle.Alignment);
-            Assert.Same(font, grid.AlternatingRowsDefaultCellStyle.Font);
-            Assert.NotEqual(Color.Green, grid.RowsDefaultCellStyle.BackColor);
+            foreach (DataGridViewRow row in new[] { grid.Rows[0], grid.Rows[1] })
+            {
+                DataGridViewCellStyle style = row.Cells[0].InheritedStyle;
+                Assert.Equal(new object[] { Color.Green, Color.Yellow, DataGridViewContentAlignment.BottomRight, font, Color.White },
+                    new object[] { style.BackColor, style.ForeColor, style.Alignment, style.Font, style.SelectionBackColor });
+            }
 
             IxroRixDataGridView.setIxroRixDataGridViewDesign(grid);
             Assert.Equal(Color.FromArgb(255, 231, 139), grid.GridColor);

@@ -11,9 +11,8 @@ namespace IxroRix.Design
     public class IxroRixDataGridView
     {
         /// <summary>
-        /// There is no null check, so a null grid throws. Only AlternatingRowsDefaultCellStyle is
-        /// set, so the cell values reach just the odd-indexed rows (the second, fourth, and so on);
-        /// other rows keep RowsDefaultCellStyle.
+        /// There is no null check, so a null grid throws. The cell values go into
+        /// RowsDefaultCellStyle and so reach every row.
         /// </summary>
         public static void setDataGridViewDesign(DataGridView theDataGridView,
             Color theGridColor,
@@ -36,13 +35,13 @@ namespace IxroRix.Design
             theDataGridView.ColumnHeadersBorderStyle = theColumnHeaderBorderStyle;
             theDataGridView.RowHeadersBorderStyle = theRowHeaderBorderStyle;
 
-            theDataGridView.AlternatingRowsDefaultCellStyle.BackColor = theCellBackColor;
-            theDataGridView.AlternatingRowsDefaultCellStyle.Alignment = theCellAligment;
-            theDataGridView.AlternatingRowsDefaultCellStyle.WrapMode = theWrapMode;
-            theDataGridView.AlternatingRowsDefaultCellStyle.Font = theCellFont;
-            theDataGridView.AlternatingRowsDefaultCellStyle.ForeColor = theCellForeColor;
-            theDataGridView.AlternatingRowsDefaultCellStyle.SelectionForeColor = theCellSelectionForeColor;
-            theDataGridView.AlternatingRowsDefaultCellStyle.SelectionBackColor = theCellSelectionBackColor;
+            theDataGridView.RowsDefaultCellStyle.BackColor = theCellBackColor;
+            theDataGridView.RowsDefaultCellStyle.Alignment = theCellAligment;
+            theDataGridView.RowsDefaultCellStyle.WrapMode = theWrapMode;
+            theDataGridView.RowsDefaultCellStyle.Font = theCellFont;
+            theDataGridView.RowsDefaultCellStyle.ForeColor = theCellForeColor;
+            theDataGridView.RowsDefaultCellStyle.SelectionForeColor = theCellSelectionForeColor;
+            theDataGridView.RowsDefaultCellStyle.SelectionBackColor = theCellSelectionBackColor;
         }
 
 

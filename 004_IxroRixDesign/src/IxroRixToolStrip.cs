@@ -19,7 +19,7 @@ namespace IxroRix.Design
             ContentAlignment theTextsAlignment,
             TextImageRelation theTextImageRelation)
         {
-            theToolStrip.BackgroundImage = Properties.Resources.IxroRix_MenuStrip_Background;
+            theToolStrip.BackgroundImage = Properties.Resources.IxroRix_Toolstrip_Background;
             theToolStrip.Padding = thePadding;
             // This must run before the Renderer is assigned, or the custom renderer would be
             // replaced.
