@@ -35,7 +35,7 @@ namespace IxroRix.License.ControlV3.Forms
             this.labelCopyright.Name = "labelCopyright";
             this.labelCopyright.Size = new System.Drawing.Size(303, 13);
             this.labelCopyright.TabIndex = 1;
-            this.labelCopyright.Text = "\\u00A9 IxroRix - Jonas Beispiel";
+            this.labelCopyright.Text = "\u00A9 IxroRix - Jonas Beispiel";
             // 
             // labelLoadingProgress
             // 
