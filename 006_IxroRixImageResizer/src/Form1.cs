@@ -180,8 +180,11 @@ namespace IxroRix.ImageResizer
                 if(fileExtension == ".png" || fileExtension == ".gif" || fileExtension == ".jpg" || fileExtension ==".jpeg" || fileExtension ==".tiff" || fileExtension == ".bmp")
                 {
                     //Gültubges Bildformat,
+                    Image vorherigesBild = _EinzelbildImage;
                     _EinzelbildImage = System.Drawing.Image.FromFile(droppedPathFile);
                     pBeinzelbild.Image = _EinzelbildImage;
+                    // The picture shown before is released, so its file is no longer locked
+                    if (vorherigesBild != null) { vorherigesBild.Dispose(); }
                     // The resolution is rounded to whole DPI, e.g. "Bildgröße: 1920px x 1080px (72
                     // DPI)" followed by the full path.
                     labelEinzelbildDateiInfos.Text ="Bildgröße: "+_EinzelbildImage.Width + "px x "+ _EinzelbildImage.Height + "px ("+ Math.Round(_EinzelbildImage.HorizontalResolution,0).ToString() + " DPI)" + Environment.NewLine + droppedFile.FullName;
@@ -236,8 +239,10 @@ namespace IxroRix.ImageResizer
                     if (fileExtension == ".png" || fileExtension == ".gif" || fileExtension == ".jpg" || fileExtension == ".jpeg" || fileExtension == ".tiff" || fileExtension == ".bmp")
                     {
                         //Gültubges Bildformat,
+                        Image vorherigesBild = _EinzelbildImage;
                         _EinzelbildImage = System.Drawing.Image.FromFile(droppedPathFile);
                         pBeinzelbild.Image = _EinzelbildImage;
+                        if (vorherigesBild != null) { vorherigesBild.Dispose(); }
                         labelEinzelbildDateiInfos.Text = "Bildgröße: " + _EinzelbildImage.Width + "px x " + _EinzelbildImage.Height + "px (" + Math.Round(_EinzelbildImage.HorizontalResolution, 0).ToString() + " DPI)" + Environment.NewLine + openFile.FullName;
                         _EinzelbildSize = _EinzelbildImage.Size;
                         _EinzelbildExtension = openFile.Extension;
@@ -283,7 +288,7 @@ namespace IxroRix.ImageResizer
                         // EditedFormattedValue also returns text still open in the cell editor. A
                         // blank, new or unparsable row throws, and the empty catch skips just that
                         // row.
-                        double neue_hoehe = Convert.ToDouble(dgvEinzelbilderGroessen[0, row.Index].EditedFormattedValue.ToString()) * height_zu_width_prozent;
+                        double neue_hoehe = Convert.ToDouble(dgvEinzelbilderGroessen[0, row.Index].EditedFormattedValue.ToString(), System.Globalization.CultureInfo.InvariantCulture) * height_zu_width_prozent;
                         // Convert.ToInt32(double) rounds to the nearest integer, with halves going
                         // to the even neighbour. For 1920x1080 and width 500 the height is 281.25,
                         // which gives 281.
@@ -324,7 +329,7 @@ namespace IxroRix.ImageResizer
                                 // The bitmap is stretched to exactly the row's width and height.
                                 // The aspect ratio holds only as far as the table values match it.
                                 // An empty, non-integer or zero value throws here, and the catch
-                                // at the end of the row skips that size without a message.
+                                // at the end of the row skips that size with the error message.
                                 img = ResizeImage(img, new Size(Convert.ToInt32(row.Cells[0].Value), Convert.ToInt32(row.Cells[1].Value)));
 
                                 //Wasserzeichen für DEMO-Version
@@ -387,13 +392,19 @@ namespace IxroRix.ImageResizer
                                         }
 
                                     }
-                                    catch
-                                    { }
+                                    catch (Exception exe)
+                                    {
+                                        MessageBox.Show(exe.Message.ToString());
+                                    }
                                 }
 
+                                // A resized size that is not the preview is no longer needed
+                                if (img != pBeinzelbild.Image) { img.Dispose(); }
                             }
-                            catch
-                            { }
+                            catch (Exception exe)
+                            {
+                                MessageBox.Show(exe.Message.ToString());
+                            }
                         }
                     }
 
@@ -428,7 +439,7 @@ namespace IxroRix.ImageResizer
             {
                 watermark.SetResolution(imageGraphics.DpiX, imageGraphics.DpiY);
                 // we can now draw (in this case centered) our watermark
-                if (Convert.ToDouble(_EinzelbildSize.Height / Convert.ToDouble(_EinzelbildSize.Width)) >= 1)
+                if (Convert.ToDouble(image.Height / Convert.ToDouble(image.Width)) >= 1)
                 {
                     // The square watermark's side is the width minus 1%, centred vertically. For
                     // 400x600 the side is 396, x is 4 and y is (600-400)/2 = 100, so the mark ends
@@ -555,7 +566,8 @@ namespace IxroRix.ImageResizer
                         }
                         else
                         {
-                            double neue_hoehe = Convert.ToDouble(width_row_value) * height_zu_width_prozent;
+                            // The key filter allows a decimal point, so the value is read with it in any culture
+                            double neue_hoehe = Convert.ToDouble(width_row_value, System.Globalization.CultureInfo.InvariantCulture) * height_zu_width_prozent;
                             dgvEinzelbilderGroessen[1, _EinzelbildCurrenRowIndex].Value = Convert.ToInt32(neue_hoehe).ToString();
                         }
                     }
@@ -572,7 +584,7 @@ namespace IxroRix.ImageResizer
                         {
                             // This is the inverse ratio. For 1920x1080 a height of 540 gives a
                             // width of 960.
-                            double neue_width = Convert.ToDouble(height_row_value) * width_zu_height_prozent;
+                            double neue_width = Convert.ToDouble(height_row_value, System.Globalization.CultureInfo.InvariantCulture) * width_zu_height_prozent;
                             dgvEinzelbilderGroessen[0, _EinzelbildCurrenRowIndex].Value = Convert.ToInt32(neue_width).ToString();
                         }
                     }
@@ -728,8 +740,10 @@ namespace IxroRix.ImageResizer
                     if (fileExtension == ".png" || fileExtension == ".gif" || fileExtension == ".jpg" || fileExtension == ".jpeg" || fileExtension == ".tiff" || fileExtension == ".bmp")
                     {
                         //Gültubges Bildformat,
+                        Image vorherigesBild = _EinzelbildImage;
                         _EinzelbildImage = System.Drawing.Image.FromFile(droppedPathFile);
                         pBeinzelbild.Image = _EinzelbildImage;
+                        if (vorherigesBild != null) { vorherigesBild.Dispose(); }
                         labelEinzelbildDateiInfos.Text = "Bildgröße: " + _EinzelbildImage.Width + "px x " + _EinzelbildImage.Height + "px (" + Math.Round(_EinzelbildImage.HorizontalResolution, 0).ToString() + " DPI)" + Environment.NewLine + openFile.FullName;
                         _EinzelbildSize = _EinzelbildImage.Size;
                         _EinzelbildExtension = openFile.Extension;
