@@ -16,8 +16,12 @@ namespace IxroRix.DoMyJob.xtraDebugConsole
             try
             {
                 // SetWindowSize throws if either result is not positive or exceeds the largest
-                // size, so on small screens the catch below fires and tasking never starts.
-                Console.SetWindowSize(Console.LargestWindowWidth - 100, Console.LargestWindowHeight - 35);
+                // size; on small screens the window keeps its size and tasking still starts.
+                try
+                {
+                    Console.SetWindowSize(Console.LargestWindowWidth - 100, Console.LargestWindowHeight - 35);
+                }
+                catch { }
                 Console.WriteLine("Debugging starten? Drücken Sie Return (Enter)!");
                 Console.ReadLine();
                 // Runs only after Enter, so a debugger can be attached first.
