@@ -76,12 +76,10 @@ namespace IxroRix.Tests
             Image resized = (Image)Call("ResizeImage", picture, new Size(100, 50));
             Assert.Equal(new Size(100, 50), resized.Size);
 
-            Set("_EinzelbildSize", picture.Size);
             Bitmap marked = Form1.WatermarkImage(new Bitmap(picture), new Bitmap(IxroRix.ImageResizer.Properties.Resources.watermark));
             Assert.NotEqual(Color.White.ToArgb(), marked.GetPixel(100, 50).ToArgb());
             Assert.Equal(Color.White.ToArgb(), marked.GetPixel(20, 50).ToArgb());
 
-            Set("_EinzelbildSize", new Size(100, 200));
             Bitmap portrait = Form1.WatermarkImage(new Bitmap(picture, new Size(100, 200)), new Bitmap(IxroRix.ImageResizer.Properties.Resources.watermark));
             Assert.NotEqual(Color.White.ToArgb(), portrait.GetPixel(50, 100).ToArgb());
             Assert.Equal(Color.White.ToArgb(), portrait.GetPixel(50, 20).ToArgb());
