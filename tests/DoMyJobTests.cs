@@ -82,7 +82,7 @@ namespace IxroRix.Tests
         public DoMyJobTests()
         {
             Directory.CreateDirectory(folder);
-            konfiguration.GDirecroty = folder;
+            konfiguration.GDirectory = folder;
             typeof(konfiguration).GetField("KonfPath", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, folder + "\\konf.settings");
         }
 
@@ -139,7 +139,7 @@ namespace IxroRix.Tests
             Assert.False(datenbank.getJob(job.Id).Gesperrt);
             Assert.Equal(1, datenbank.getJob(job.Id).DeaktiviereNachAusfuehrungStatus);
 
-            Assert.Equal("1", datenbank.delteJob(job.Id));
+            Assert.Equal("1", datenbank.deleteJob(job.Id));
             Assert.Null(datenbank.getJob(job.Id));
             Assert.Empty(datenbank.getJobList());
         }

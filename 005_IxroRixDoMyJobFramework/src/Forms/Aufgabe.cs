@@ -133,7 +133,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
         {
             List<string> l_Prozesse = getProcessList.GetProcessList();
             List<string> l_Dienste = getServiceList.GetServiceList();
-            List<string> l_Laufwerke = getNetDriveList.GeNetDriveList();
+            List<string> l_Laufwerke = getNetDriveList.GetNetDriveList();
 
             TabControl tabs = new TabControl { Location = new Point(8, 8), Size = new Size(584, 390) };
             TabPage allgemein = new TabPage("Allgemein");

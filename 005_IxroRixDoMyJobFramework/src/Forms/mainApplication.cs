@@ -127,10 +127,9 @@ namespace IxroRix.DoMyJob.Framework.Forms
         {
             try
             {
-                Guid l_id = System.Guid.Empty;
                 // A missing current cell or an id that does not parse throws, and the empty catch
                 // swallows it, so no dialog opens.
-                l_id = new Guid(dgvAufgaben.Rows[dgvAufgaben.CurrentCell.RowIndex].Cells[0].Value.ToString());
+                Guid l_id = new Guid(dgvAufgaben.Rows[dgvAufgaben.CurrentCell.RowIndex].Cells[0].Value.ToString());
                 if (l_id != System.Guid.Empty)
                 {
                     Aufgabe l_Aufgabe = new Aufgabe(true, l_id);
@@ -170,14 +169,12 @@ namespace IxroRix.DoMyJob.Framework.Forms
                     Guid l_id;
                     foreach (DataGridViewRow l_dgvRow in dgvAufgaben.SelectedRows)
                     {
-                        l_id = System.Guid.Empty;
                         l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                         if (l_id != System.Guid.Empty)
                         {
-                            string _Resultat = string.Empty;
-                            // delteJob returns "1" on success. Any other string is shown as the
+                            // deleteJob returns "1" on success. Any other string is shown as the
                             // error, and the loop goes on with the remaining selected rows.
-                            _Resultat = Functions.datenbank.delteJob(l_id);
+                            string _Resultat = Functions.datenbank.deleteJob(l_id);
 
                             if (_Resultat != "1")
                             {
@@ -202,12 +199,10 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 // the database at the current time.
                 foreach (DataGridViewRow l_dgvRow in dgvAufgaben.Rows)
                 {
-                    l_id = System.Guid.Empty;
                     l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                     if (l_id != System.Guid.Empty)
                     {
-                        AufgabenObjekt _Aufgabe = null;
-                        _Aufgabe = Functions.datenbank.getJob(l_id);
+                        AufgabenObjekt _Aufgabe = Functions.datenbank.getJob(l_id);
                         if (_Aufgabe != null)
                         {
                             Functions.tasking.CheckAusloeser(_Aufgabe, DateTime.Now, false,true);
@@ -230,14 +225,12 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 Guid l_id;
                 foreach (DataGridViewRow l_dgvRow in dgvAufgaben.SelectedRows)
                 {
-                    l_id = System.Guid.Empty;
                     l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                     if (l_id != System.Guid.Empty)
                     {
-                        string _Resultat = string.Empty;
                         // Activation passes false, and tsbDeaktivieren passes true. Keep the two
                         // handlers in step.
-                        _Resultat = Functions.datenbank.setJobStatus(l_id, false);
+                        string _Resultat = Functions.datenbank.setJobStatus(l_id, false);
                         if (_Resultat != "1")
                         {
                             System.Windows.Forms.MessageBox.Show("Aufgabe konnte nicht aktiviert werden." + Environment.NewLine + _Resultat,
@@ -259,12 +252,10 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 Guid l_id;
                 foreach (DataGridViewRow l_dgvRow in dgvAufgaben.SelectedRows)
                 {
-                    l_id = System.Guid.Empty;
                     l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                     if (l_id != System.Guid.Empty)
                     {
-                        string _Resultat = string.Empty;
-                        _Resultat = Functions.datenbank.setJobStatus(l_id, true);
+                        string _Resultat = Functions.datenbank.setJobStatus(l_id, true);
                         if (_Resultat != "1")
                         {
                             System.Windows.Forms.MessageBox.Show("Aufgabe konnte nicht deaktiviert werden." + Environment.NewLine + _Resultat,
@@ -284,14 +275,12 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 Guid l_id;
                 foreach (DataGridViewRow l_dgvRow in dgvAufgaben.SelectedRows)
                 {
-                    l_id = System.Guid.Empty;
                     l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                     if (l_id != System.Guid.Empty)
                     {
-                        string _Resultat = string.Empty;
                         // Release uses setJobNotActive rather than setJobStatus. Success is again
                         // signalled by "1".
-                        _Resultat = Functions.datenbank.setJobNotActive(l_id);
+                        string _Resultat = Functions.datenbank.setJobNotActive(l_id);
                         if (_Resultat != "1")
                         {
                             System.Windows.Forms.MessageBox.Show("Aufgabe konnte nicht freigegeben werden." + Environment.NewLine + _Resultat,
@@ -314,10 +303,9 @@ namespace IxroRix.DoMyJob.Framework.Forms
 
         private void mainApplication_Shown(object sender, EventArgs e)
         {
-            string _Resultat = string.Empty;
             // The database is created before the first table fill. "1" means success. Any other
             // text is shown, and the fill still runs.
-            _Resultat = Functions.datenbank.CreateDatabase();
+            string _Resultat = Functions.datenbank.CreateDatabase();
             if (_Resultat != "1")
             {
                 System.Windows.Forms.MessageBox.Show("Datenbank wurde nicht erzeugt, bzw kann nicht aufgerufen werden" + Environment.NewLine+_Resultat);
@@ -355,8 +343,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 // Rows are cleared first so a reload replaces them. If getJobList returns null,
                 // the foreach throws and the grid stays empty.
                 dgvAufgaben.Rows.Clear();
-                List<AufgabenObjekt> l_Lst = null;
-                l_Lst = Functions.datenbank.getJobList();
+                List<AufgabenObjekt> l_Lst = Functions.datenbank.getJobList();
 
                 // Column indices are fixed: 0 id (hidden), 1 description, 2 status, 3 manual, 4
                 // disabled.
@@ -386,8 +373,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
         {
             try
             {
-                Guid l_id = Guid.Empty;
-                l_id = new Guid(dgvAufgaben.Rows[dgvAufgaben.CurrentCell.RowIndex].Cells[0].Value.ToString());
+                Guid l_id = new Guid(dgvAufgaben.Rows[dgvAufgaben.CurrentCell.RowIndex].Cells[0].Value.ToString());
                 if (l_id != Guid.Empty)
                 {
                     Aufgabe l_Aufgabe = new Aufgabe(true, l_id);
@@ -410,12 +396,10 @@ namespace IxroRix.DoMyJob.Framework.Forms
                 Guid l_id;
                 foreach (DataGridViewRow l_dgvRow in dgvAufgaben.SelectedRows)
                 {
-                    l_id = System.Guid.Empty;
                     l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                     if (l_id != System.Guid.Empty)
                     {
-                        AufgabenObjekt _Aufgabe = null;
-                        _Aufgabe = Functions.datenbank.getJob(l_id);
+                        AufgabenObjekt _Aufgabe = Functions.datenbank.getJob(l_id);
                         if (_Aufgabe != null)
                         {
                             Functions.tasking.CheckAusloeser(_Aufgabe, DateTime.Now, false, true);
@@ -433,10 +417,9 @@ namespace IxroRix.DoMyJob.Framework.Forms
         {
             try
             {
-                System.Int32 _SelIndex = 0;
                 // This uses the row of the first selected cell. With nothing selected, the index
                 // access throws and the catch ends the handler.
-                _SelIndex = dgvAufgaben.SelectedCells[0].RowIndex;
+                System.Int32 _SelIndex = dgvAufgaben.SelectedCells[0].RowIndex;
                 // The selected job's id goes out on the request pipe before the answer pipe is
                 // opened. Both pipe names must match the agent's side.
                 Functions.pipeCommunication.PipeClient("IxroRix.DoMyJob.RequestPipe", dgvAufgaben.Rows[_SelIndex].Cells[0].Value.ToString());
@@ -472,7 +455,7 @@ namespace IxroRix.DoMyJob.Framework.Forms
         {
             aboutForm l_frmAbout = new aboutForm(
                 "IxroRix", "IxroRix DoMyJob", "2015", "www.vendor.example", "info@vendor.example",
-                (System.Drawing.Image)global::IxroRix.DoMyJob.Framework.Properties.Resources.splashscreen,
+                global::IxroRix.DoMyJob.Framework.Properties.Resources.splashscreen,
                 global::IxroRix.DoMyJob.Framework.Properties.Resources.icon,
                 "Über IxroRix DoMyJob",
                 System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
@@ -533,14 +516,12 @@ namespace IxroRix.DoMyJob.Framework.Forms
                     Guid l_id;
                     foreach (DataGridViewRow l_dgvRow in dgvAufgaben.SelectedRows)
                     {
-                        l_id = System.Guid.Empty;
                         // The Delete key removes the selected jobs at once, without the
                         // confirmation prompt tsbloeschen_Click shows.
                         l_id = new Guid(dgvAufgaben.Rows[l_dgvRow.Index].Cells[0].Value.ToString());
                         if (l_id != System.Guid.Empty)
                         {
-                            string _Resultat = string.Empty;
-                            _Resultat = Functions.datenbank.delteJob(l_id);
+                            string _Resultat = Functions.datenbank.deleteJob(l_id);
 
                             if (_Resultat != "1")
                             {

@@ -99,8 +99,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
             {
                 bool result = false;
 
-                Thread thread;
-                thread = new Thread(() =>
+                Thread thread = new Thread(() =>
                 {
                     try
                     {
@@ -108,7 +107,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                         {
                             var reply = p.Send(IP);
 
-                            if ((int)reply.Status == 0)
+                            if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
                                 result = true;
                         }
                     }
@@ -137,8 +136,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         public static bool PortAviable(string IpAddress, Int32 PortNumber)
         {
             bool returnValue = false;
-            Thread thread;
-            thread = new Thread(() =>
+            Thread thread = new Thread(() =>
             {
                 using (var client = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
                 {
@@ -274,12 +272,10 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <returns>Verschlüsselter String</returns>
         public static string VerschluessleString(string ToCryptString, string CryptKey)
         {
-            string VerschluesselterString = string.Empty;
-            VerschluesselterString = Encrypt3DES(ToCryptString, CryptKey);
-            return VerschluesselterString;
+            return EncryptDES(ToCryptString, CryptKey);
         }
 
-        private static string Encrypt3DES(string strString, string CryptKey)
+        private static string EncryptDES(string strString, string CryptKey)
         {
 
             DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
@@ -300,22 +296,18 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <returns>Entschlüsselter String</returns>
         public static string EntschluessleString(string ToDecryptString, string CryptKey)
         {
-            string EntschluesselterString = string.Empty;
-
-            EntschluesselterString = Decrypt3DES(ToDecryptString, CryptKey);
-            EntschluesselterString = EntschluesselterString.Replace("\0", "");
-            return EntschluesselterString;
+            return DecryptDES(ToDecryptString, CryptKey).Replace("\0", "");
         }
-        private static string Decrypt3DES(string strString, string CryptKey)
+        private static string DecryptDES(string strString, string CryptKey)
         {
             DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
 
             DES.Key = System.Text.Encoding.UTF8.GetBytes(CryptKey);
             DES.Mode = System.Security.Cryptography.CipherMode.ECB;
             DES.Padding = System.Security.Cryptography.PaddingMode.Zeros;
-            ICryptoTransform DESEncrypt = DES.CreateDecryptor();
+            ICryptoTransform DESDecrypt = DES.CreateDecryptor();
             byte[] Buffer = System.Convert.FromBase64String(strString);
-            return System.Text.Encoding.UTF8.GetString(DESEncrypt.TransformFinalBlock(Buffer, 0, Buffer.Length));
+            return System.Text.Encoding.UTF8.GetString(DESDecrypt.TransformFinalBlock(Buffer, 0, Buffer.Length));
         }
 
         public static string base64Encode(string Data)
@@ -324,8 +316,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
             {
                 byte[] Buffer = new byte[Data.Length];
                 Buffer = System.Text.Encoding.UTF8.GetBytes(Data);
-                string EncodeData = System.Convert.ToBase64String(Buffer);
-                return EncodeData;
+                return System.Convert.ToBase64String(Buffer);
             }
             catch (Exception ex)
             {
@@ -343,8 +334,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 int charCount = utf8Decode.GetCharCount(Buffer, 0, Buffer.Length);
                 char[] DecodeData = new char[charCount];
                 utf8Decode.GetChars(Buffer, 0, Buffer.Length, DecodeData, 0);
-                string convertedString = new String(DecodeData);
-                return convertedString;
+                return new String(DecodeData);
             }
             catch (Exception ex)
             {

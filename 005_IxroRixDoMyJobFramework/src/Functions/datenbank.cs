@@ -22,7 +22,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
 
         private static SqliteConnection Verbindung()
         {
-            SqliteConnection verbindung = new SqliteConnection("Data Source=" + Path.Combine(konfiguration.GDirecroty, "aufgaben.db") + ";Version=3");
+            SqliteConnection verbindung = new SqliteConnection("Data Source=" + Path.Combine(konfiguration.GDirectory, "aufgaben.db") + ";Version=3");
             verbindung.Open();
             return verbindung;
         }
@@ -113,7 +113,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         {
             try
             {
-                Directory.CreateDirectory(konfiguration.GDirecroty);
+                Directory.CreateDirectory(konfiguration.GDirectory);
                 string spalten = string.Join(", ", Spalten.Select(s => s.Name + (s.PropertyType == typeof(bool) || s.PropertyType == typeof(int) ? " INTEGER" : " TEXT") + (s.Name == "Id" ? " PRIMARY KEY" : "")));
                 Ausfuehren("CREATE TABLE IF NOT EXISTS Aufgaben (" + spalten + ")", new Dictionary<string, object>());
                 return "1";
@@ -155,7 +155,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
             }
         }
 
-        public static string delteJob(Guid id)
+        public static string deleteJob(Guid id)
         {
             try
             {

@@ -10,7 +10,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// </summary>
         /// <param name="Taskname"></param>
         /// <returns>string</returns>
-        internal static string StopTaks(string Taskname)
+        internal static string StopTask(string Taskname)
         {
 
             try

@@ -105,7 +105,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
 
 
                     mail =
-                                new MailMessage(emailFrom.ToString(), emailTo);
+                                new MailMessage(emailFrom, emailTo);
 
                                 mail.Subject = subject;
                                 mail.Body = body;
@@ -151,7 +151,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                     {
                                         // Each entry must be a file path; a missing file throws
                                         // and aborts the send, so the result carries the message.
-                                        data = new Attachment(anhang.ToString(), System.Net.Mime.MediaTypeNames.Application.Octet);
+                                        data = new Attachment(anhang, System.Net.Mime.MediaTypeNames.Application.Octet);
                                         mail.Attachments.Add(data);
                                     }
                                 }
@@ -160,7 +160,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     smtpServer = new SmtpClient(konfigurationsObject.SmtpServer, konfigurationsObject.SmtpPort);
 
                                 smtpServer.UseDefaultCredentials = false;
-                                smtpServer.Credentials = (System.Net.ICredentialsByHost)new NetworkCredential(konfigurationsObject.SmtpBenutzer, konfigurationsObject.SmtpPassword);
+                                smtpServer.Credentials = new NetworkCredential(konfigurationsObject.SmtpBenutzer, konfigurationsObject.SmtpPassword);
 
                                 //sendet die eMail
 

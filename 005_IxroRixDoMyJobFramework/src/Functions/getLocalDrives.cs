@@ -10,7 +10,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// Runs the enumeration on a worker thread but blocks by polling until it ends, so the
         /// caller still waits the full time.
         /// </summary>
-        public static List<string> GeLocalDrives()
+        public static List<string> GetLocalDrives()
         {
             List<string> myList = new List<string>();
             System.Threading.Thread threadGetTotal = null;

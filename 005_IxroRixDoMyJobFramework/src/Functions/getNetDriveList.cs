@@ -9,7 +9,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// Lists only network and removable drives. Entries use "|" after the drive name, which
         /// callers can split on to get the root path.
         /// </summary>
-        public static List<string> GeNetDriveList()
+        public static List<string> GetNetDriveList()
         {
             List<string> myList = new List<string>();
             System.Threading.Thread threadGetTotal = null;
@@ -35,7 +35,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                     if (drive.VolumeLabel != string.Empty)
                                     {
                                         // Sizes are in whole GiB, truncated; a drive with 1.9 GiB
-                                        // free shows 0 GB... correction: shows 1 GB.
+                                        // free shows 1 GB.
                                         myList.Add(drive.Name + "| (" + drive.VolumeLabel + ") (Total: " + ((drive.TotalSize / 1024) / 1024 / 1024).ToString() + " GB) (Frei: " + (( drive.AvailableFreeSpace / 1024) / 1024 / 1024).ToString() + " GB)");
 
                                     }

@@ -49,7 +49,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 System.Text.StringBuilder temp = new System.Text.StringBuilder(9999999);
                 try
                 {
-                    int i = GetPrivateProfileString(Section, Key, "", temp, 9999999, path);
+                    GetPrivateProfileString(Section, Key, "", temp, 9999999, path);
                 }
                 catch
                 { }

@@ -8,8 +8,8 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// <summary>
         /// Settings live per user under the roaming application data folder.
         /// </summary>
-        internal static string GDirecroty = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "IxroRix", "IxroRix DoMyJob");
-        private static string KonfPath = GDirecroty + "\\konf.settings";
+        internal static string GDirectory = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "IxroRix", "IxroRix DoMyJob");
+        private static string KonfPath = GDirectory + "\\konf.settings";
         private static string IniSection = "konf";
 
 
@@ -51,28 +51,28 @@ namespace IxroRix.DoMyJob.Framework.Functions
 
 
                 // CreateDirectory also creates the missing parent folders.
-                if (System.IO.Directory.Exists(GDirecroty) == false)
+                if (System.IO.Directory.Exists(GDirectory) == false)
                 {
 
-                    System.IO.Directory.CreateDirectory(GDirecroty);
+                    System.IO.Directory.CreateDirectory(GDirectory);
 
                 }
 
 
 
-                if (System.IO.Directory.Exists(GDirecroty))
+                if (System.IO.Directory.Exists(GDirectory))
                 {
 
-                    iniFile inifiLe = new iniFile(KonfPath);
+                    iniFile iniFile = new iniFile(KonfPath);
 
-                    inifiLe.IniWriteValue(IniSection, "absendername", konfigurationsObject.AbsenderName);
-                    inifiLe.IniWriteValue(IniSection, "absenderadresse", konfigurationsObject.AbsenderAdresse);
-                    inifiLe.IniWriteValue(IniSection, "standardbetreff", konfigurationsObject.StandardBetreff);
-                    inifiLe.IniWriteValue(IniSection, "smtpserver", konfigurationsObject.SmtpServer);
+                    iniFile.IniWriteValue(IniSection, "absendername", konfigurationsObject.AbsenderName);
+                    iniFile.IniWriteValue(IniSection, "absenderadresse", konfigurationsObject.AbsenderAdresse);
+                    iniFile.IniWriteValue(IniSection, "standardbetreff", konfigurationsObject.StandardBetreff);
+                    iniFile.IniWriteValue(IniSection, "smtpserver", konfigurationsObject.SmtpServer);
                     // The port is stored as text and read back with Convert.ToInt32.
-                    inifiLe.IniWriteValue(IniSection, "smtpport", konfigurationsObject.SmtpPort.ToString());
-                    inifiLe.IniWriteValue(IniSection, "smtppassword", konfigurationsObject.SmtpPassword);
-                    inifiLe.IniWriteValue(IniSection, "smtpbenutzer", konfigurationsObject.SmtpBenutzer);
+                    iniFile.IniWriteValue(IniSection, "smtpport", konfigurationsObject.SmtpPort.ToString());
+                    iniFile.IniWriteValue(IniSection, "smtppassword", konfigurationsObject.SmtpPassword);
+                    iniFile.IniWriteValue(IniSection, "smtpbenutzer", konfigurationsObject.SmtpBenutzer);
 
                     return true;
                 }
@@ -100,22 +100,20 @@ namespace IxroRix.DoMyJob.Framework.Functions
 
                 // Only the folder is checked; with no file, every value reads as empty and the
                 // port conversion fails, giving null.
-                if (System.IO.Directory.Exists(GDirecroty))
+                if (System.IO.Directory.Exists(GDirectory))
                 {
 
-                    iniFile inifiLe = new iniFile(KonfPath);
+                    iniFile iniFile = new iniFile(KonfPath);
 
-                    IxroRix.DoMyJob.Framework.Objects.konfigurationsObject konf =
-                    new Objects.konfigurationsObject(
-                         inifiLe.IniReadValue(IniSection, "absendername"),
-                         inifiLe.IniReadValue(IniSection, "absenderadresse"),
-                         inifiLe.IniReadValue(IniSection, "standardbetreff"),
-                         inifiLe.IniReadValue(IniSection, "smtpserver"),
-                         Convert.ToInt32(inifiLe.IniReadValue(IniSection, "smtpport")),
-                         inifiLe.IniReadValue(IniSection, "smtppassword"),
-                         inifiLe.IniReadValue(IniSection, "smtpbenutzer")
+                    return new Objects.konfigurationsObject(
+                         iniFile.IniReadValue(IniSection, "absendername"),
+                         iniFile.IniReadValue(IniSection, "absenderadresse"),
+                         iniFile.IniReadValue(IniSection, "standardbetreff"),
+                         iniFile.IniReadValue(IniSection, "smtpserver"),
+                         Convert.ToInt32(iniFile.IniReadValue(IniSection, "smtpport")),
+                         iniFile.IniReadValue(IniSection, "smtppassword"),
+                         iniFile.IniReadValue(IniSection, "smtpbenutzer")
                          );
-                    return konf;
                 }
                 else
                 {

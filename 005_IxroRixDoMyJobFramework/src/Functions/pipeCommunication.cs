@@ -42,8 +42,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     System.IO.StreamWriter writer = new System.IO.StreamWriter(pipeStream);
 
 
-                    String temp;
-                    temp = reader.ReadLine();
+                    String temp = reader.ReadLine();
                     // The message is sent only after the server's "Waiting" handshake line; any
                     // other first line drops the message silently.
                     if (temp == "Waiting")
@@ -68,7 +67,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     );
 
 
-                // Write the write on a separate thread
+                // Run the client on a separate thread
                 myClientThread = new System.Threading.Thread(myThreadDelegate);
                 myClientThread.Start();
 
@@ -189,7 +188,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                           );
 
 
-                        // Write the write on a separate thread
+                        // Run the server on a separate thread
                         myServerThread = new System.Threading.Thread(myThreadDelegate);
                         myServerThread.Start();
 

@@ -28,7 +28,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
         /// Starts at the current time, so the first pass runs right away instead of waiting a full
         /// interval.
         /// </summary>
-        private static DateTime naecherdurchlauf = DateTime.Now;
+        private static DateTime naechsterDurchlauf = DateTime.Now;
 
         /// <summary>
         /// Blocks the caller until the main loop ends. It returns only after stopTime has been
@@ -83,7 +83,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                     cs = DateTime.Now.AddYears(100);
                                     // About 100 ms between failed attempts, so retries repeat at
                                     // roughly that rate.
-                                    realPuase(100);                                    
+                                    realPause(100);                                    
                                 }
                             }
                             catch (Exception wc)
@@ -100,7 +100,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 // Job processing must not begin before the license check has finished. This waits
                 // on the license thread in short slices.
                 while (LicenseThread.IsAlive)
-                { realPuase(10); }
+                { realPause(10); }
 
                 if (isConsoleMode)
                 {
@@ -116,21 +116,20 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     // doJob move it there.
                     while (stopTime > DateTime.Now)
                     {
-                        if (naecherdurchlauf < DateTime.Now)
+                        if (naechsterDurchlauf < DateTime.Now)
                         {
                             DateTime startTime = DateTime.Now;
                             // The next pass is scheduled 60 seconds after this one starts, not
                             // after it ends. A pass longer than 60 seconds is followed straight
                             // away by the next.
-                            naecherdurchlauf = DateTime.Now.AddSeconds(60);
+                            naechsterDurchlauf = DateTime.Now.AddSeconds(60);
                             // Runs only on the first pass. It clears each job's state left over
                             // from before the restart.
                             if (firstStart)
                             {
                                 try
                                 {
-                                    List<AufgabenObjekt> tmpJobs = null;
-                                    tmpJobs = datenbank.getJobList();
+                                    List<AufgabenObjekt> tmpJobs = datenbank.getJobList();
                                     if (tmpJobs != null)
                                     {
                                         foreach (AufgabenObjekt jobItem in tmpJobs)
@@ -186,17 +185,17 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                         }
                                     }
                                 }
-                                catch (Exception an)
+                                catch (Exception ex)
                                 {
                                     if (isConsoleMode)
                                     {
                                         Console.ForegroundColor = ConsoleColor.Red;
-                                        Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + an.Message.ToString());
+                                        Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + ex.Message.ToString());
                                         Console.ForegroundColor = ConsoleColor.White;
                                     }
                                     else
                                     {
-                                        EventLog.WriteEntry("IxroRix DoMyJob", an.Message.ToString());
+                                        EventLog.WriteEntry("IxroRix DoMyJob", ex.Message.ToString());
                                     }
                                 }
                             }
@@ -204,54 +203,53 @@ namespace IxroRix.DoMyJob.Framework.Functions
                             {
                                 // The list is loaded again after the reset above, so this pass
                                 // sees the values just written.
-                                List<AufgabenObjekt> lst = null;
-                                lst = datenbank.getJobList();
+                                List<AufgabenObjekt> lst = datenbank.getJobList();
                                 if (lst != null)
                                 {
-                                    foreach (AufgabenObjekt dtworker in lst)
+                                    foreach (AufgabenObjekt jobItem in lst)
                                     {
                                         // On the first pass every job that is neither manual nor
                                         // locked runs, whatever its check interval says.
                                         if (firstStart == true)
                                         {
-                                            if (dtworker.ManuellAusfuehren == false & dtworker.Gesperrt == false)
+                                            if (jobItem.ManuellAusfuehren == false & jobItem.Gesperrt == false)
                                             {
-                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + dtworker.Beschreibung + "\" wird ausgeführt"); };
+                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + jobItem.Beschreibung + "\" wird ausgeführt"); };
                                                 // The last check is stamped before the triggers are
                                                 // tested. The interval therefore counts from the
                                                 // start of the check, and a job whose trigger does
                                                 // not fire still waits a full interval.
-                                                datenbank.setLastCheck(dtworker.Id, DateTime.Now);
+                                                datenbank.setLastCheck(jobItem.Id, DateTime.Now);
                                                 // startTime is passed on, so every job in one pass
                                                 // compares time triggers against the same instant.
-                                                CheckAusloeser(dtworker, startTime, isConsoleMode, isFormMode);
+                                                CheckAusloeser(jobItem, startTime, isConsoleMode, isFormMode);
                                             }
                                         }
 
-                                        else if (dtworker.NurBeiSystemstartAusfuehren)
+                                        else if (jobItem.NurBeiSystemstartAusfuehren)
                                         {
-                                            if (dtworker.ManuellAusfuehren == false & dtworker.Gesperrt == false)
+                                            if (jobItem.ManuellAusfuehren == false & jobItem.Gesperrt == false)
                                             {
                                                 Console.ForegroundColor = ConsoleColor.Blue;
-                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + dtworker.Beschreibung + "\" darf nur beim ersten Start ausgeführt werden und wird daher übersprungen"); Console.ForegroundColor = ConsoleColor.White; }
-                                                datenbank.setLastCheck(dtworker.Id, DateTime.Now);
+                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + jobItem.Beschreibung + "\" darf nur beim ersten Start ausgeführt werden und wird daher übersprungen"); Console.ForegroundColor = ConsoleColor.White; }
+                                                datenbank.setLastCheck(jobItem.Id, DateTime.Now);
                                             }
                                         }
 
-                                        else if (dtworker.ManuellAusfuehren == false & dtworker.Gesperrt == false)
+                                        else if (jobItem.ManuellAusfuehren == false & jobItem.Gesperrt == false)
                                         {
                                             // The job is due once last check plus interval, in
                                             // minutes, is at or before now. Example: 09:00 + 15 =
                                             // 09:15, so it is due from 09:15 on.
-                                            if (Convert.ToDateTime(dtworker.LetzePruefung).AddMinutes(dtworker.Pruefinterval) <= DateTime.Now)
+                                            if (jobItem.LetzePruefung.AddMinutes(jobItem.Pruefinterval) <= DateTime.Now)
                                             {
-                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + dtworker.Beschreibung + "\" wird ausgeführt"); };
-                                                datenbank.setLastCheck(dtworker.Id, DateTime.Now);
-                                                CheckAusloeser(dtworker, startTime, isConsoleMode, isFormMode);
+                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + jobItem.Beschreibung + "\" wird ausgeführt"); };
+                                                datenbank.setLastCheck(jobItem.Id, DateTime.Now);
+                                                CheckAusloeser(jobItem, startTime, isConsoleMode, isFormMode);
                                             }
                                             else
                                             {
-                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + dtworker.Beschreibung + "\" kann erst wieder um " + Convert.ToDateTime(dtworker.LetzePruefung).AddMinutes(dtworker.Pruefinterval) + " gestart werden"); }
+                                                if (isConsoleMode) { Console.WriteLine(DateTime.Now.ToString() + " Aufgabe \"" + jobItem.Beschreibung + "\" kann erst wieder um " + jobItem.LetzePruefung.AddMinutes(jobItem.Pruefinterval) + " gestart werden"); }
                                             }
                                         }
                                     }
@@ -261,13 +259,13 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                 }
 
                             }
-                            catch (Exception am)
+                            catch (Exception ex)
                             {
-                                if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + am.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
+                                if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + ex.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
                                 // Waits about 1 second before starting over after an error in the
                                 // job pass: the next pass is due at once.
-                                realPuase(1050);
-                                naecherdurchlauf = DateTime.Now;
+                                realPause(1050);
+                                naechsterDurchlauf = DateTime.Now;
                             }
                         }
                         else
@@ -278,13 +276,13 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                 showNextStartInterval = DateTime.Now.AddSeconds(5);
                                 Console.ForegroundColor = ConsoleColor.Yellow;
 
-                                Console.WriteLine(DateTime.Now.ToString() + " Nächster Start : " + naecherdurchlauf.ToString());
+                                Console.WriteLine(DateTime.Now.ToString() + " Nächster Start : " + naechsterDurchlauf.ToString());
                                 Console.ForegroundColor = ConsoleColor.White;
                             }
 
                             // About 1 second between checks of the schedule. This keeps the idle
                             // loop from spinning.
-                            realPuase(1050);
+                            realPause(1050);
                         }
                         // Ensures the first-start reset runs at most once per call, even when no
                         // list could be loaded.
@@ -298,12 +296,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 // caller waits.
                 while (mainTaskingThread.IsAlive)
                 {
-                    realPuase(100);
+                    realPause(100);
                     if (isFormMode) { System.Windows.Forms.Application.DoEvents(); }
                 }
 
             }
-            catch (Exception ai)
+            catch (Exception ex)
             {
                 try
                 {
@@ -311,15 +309,15 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     // replaced.
                     stopTime = DateTime.Now.AddYears(-10);
                     mainTaskingThread.Abort();
-                    realPuase(350);
+                    realPause(350);
                     mainTaskingThread = null;
 
                 }
                 catch { }
-                if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + ai.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
+                if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + ex.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
                 else
                 {
-                    EventLog.WriteEntry("IxroRix DoMyJob", ai.Message.ToString());
+                    EventLog.WriteEntry("IxroRix DoMyJob", ex.Message.ToString());
                 }
                 // The restarted main loop runs again until stopTime is moved into the past.
                 stopTime = DateTime.Now.AddYears(100);
@@ -338,8 +336,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
             try
             {
 
-                Thread ausloeserThread = null;
-                ausloeserThread = new Thread(() =>
+                Thread ausloeserThread = new Thread(() =>
                 {
                     // Becomes true when a trigger has fired. All later trigger checks are skipped
                     // after that.
@@ -552,7 +549,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     {
                         while (ausloeserThread.IsAlive)
                         {
-                            realPuase(100);
+                            realPause(100);
                             System.Windows.Forms.Application.DoEvents();
                         }
                     }
@@ -564,12 +561,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     Console.ForegroundColor = ConsoleColor.White;
                 }
             }
-            catch (Exception bh)
+            catch (Exception ex)
             {
-                if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + bh.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
+                if (isConsoleMode) { Console.ForegroundColor = ConsoleColor.Red; Console.WriteLine(DateTime.Now.ToString() + " FEHLER: " + ex.Message.ToString()); Console.ForegroundColor = ConsoleColor.White; }
                 else
                 {
-                    EventLog.WriteEntry("IxroRix DoMyJob", bh.Message.ToString());
+                    EventLog.WriteEntry("IxroRix DoMyJob", ex.Message.ToString());
                 }
             }
         }
@@ -585,9 +582,8 @@ namespace IxroRix.DoMyJob.Framework.Functions
             try
             {
 
-                Thread aufgabenThread = null;
 
-                aufgabenThread = new Thread(delegate ()
+                Thread aufgabenThread = new Thread(delegate ()
                 {
                     #region DateiAusfuehren
                     if (aufgObj.DateiAusfuehren)
@@ -599,11 +595,10 @@ namespace IxroRix.DoMyJob.Framework.Functions
                             DateTime pipeStop = DateTime.Now.AddSeconds(5);
                             Thread pipeThread = new Thread(() =>
                             {
-                                bool initpipeon = false;                                
                                 // The file is not started here. The job id goes over a named pipe
                                 // to the tray agent process, and only if that process is running.
                                 // Without it the action is skipped.
-                                initpipeon = checkTaskRunning.CheckIfAProcessIsRunning("IxroRix.DoMyJob.TrayAgent");
+                                bool initpipeon = checkTaskRunning.CheckIfAProcessIsRunning("IxroRix.DoMyJob.TrayAgent");
                                 if (initpipeon)
                                 {                             
                                     pipeCommunication.PipeClient("IxroRix.DoMyJob.RequestPipe", aufgObj.Id.ToString());
@@ -624,7 +619,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                             while (pipeThread.IsAlive)
                             {
                                 if (isConsoleMode) { System.Windows.Forms.Application.DoEvents(); }
-                                realPuase(100);
+                                realPause(100);
                                 if (pipeStop < DateTime.Now)
                                 {
                                     try
@@ -660,10 +655,9 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     {
                         try
                         {
-                            string taskResult = string.Empty;
                             // "1" means success. Any other string is the error text and is printed
                             // as is.
-                            taskResult = doStopTask.StopTaks(aufgObj.TaskBeendenName);
+                            string taskResult = doStopTask.StopTask(aufgObj.TaskBeendenName);
                             if (taskResult == "1")
                             {
                                 if (isConsoleMode)
@@ -694,13 +688,12 @@ namespace IxroRix.DoMyJob.Framework.Functions
                         }
                     }
                     #endregion
-                    #region DIenstBeenden
+                    #region DienstBeenden
                     if (aufgObj.DienstBeenden)
                     {
                         try
                         {
-                            string taskResult = string.Empty;
-                            taskResult = doServiceStuff.StopService(aufgObj.DienstBeendenName, 1000);
+                            string taskResult = doServiceStuff.StopService(aufgObj.DienstBeendenName, 1000);
                             if (taskResult == "1")
                             {
                                 if (isConsoleMode)
@@ -736,8 +729,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     {
                         try
                         {
-                            string taskResult = string.Empty;
-                            taskResult = doServiceStuff.StartService(aufgObj.DienstStartenName, 1000);
+                            string taskResult = doServiceStuff.StartService(aufgObj.DienstStartenName, 1000);
                             if (taskResult == "1")
                             {
                                 if (isConsoleMode)
@@ -773,10 +765,9 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     {
                         try
                         {
-                            string taskResult = string.Empty;
                             // Only recipient, subject and body come from the job. The other
                             // arguments are passed as null or false.
-                            taskResult = email.SendMail(aufgObj.EmailSendenEmpfaenger, null, null, aufgObj.EmailSendenBetreff, aufgObj.EmailSendenNachricht, null, false);
+                            string taskResult = email.SendMail(aufgObj.EmailSendenEmpfaenger, null, null, aufgObj.EmailSendenBetreff, aufgObj.EmailSendenNachricht, null, false);
                             if (taskResult == "1")
                             {
                                 if (isConsoleMode)
@@ -863,7 +854,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                             }
                             // About 5 seconds between the console message and the power action, so
                             // the message shows before the system goes down.
-                            realPuase(5000);
+                            realPause(5000);
                             doShutdownRebootStandby.RebootSystem();
                         }
                         catch (Exception f)
@@ -888,7 +879,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                 Console.WriteLine(DateTime.Now.ToString() + " AUFGABENBERICHT: Rechner wird heruntergefahren.");
                                 Console.ForegroundColor = ConsoleColor.White;
                             }
-                            realPuase(5000);
+                            realPause(5000);
                             doShutdownRebootStandby.ShutdownSystem();
                         }
                         catch (Exception f)
@@ -913,7 +904,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                                 Console.WriteLine(DateTime.Now.ToString() + " AUFGABENBERICHT: Rechner wird in den Stnbymodus versetzt.");
                                 Console.ForegroundColor = ConsoleColor.White;
                             }
-                            realPuase(5000);
+                            realPause(5000);
                             doShutdownRebootStandby.StandBy();
                         }
                         catch (Exception f)
@@ -932,8 +923,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                     // first-start reset clears the flag again.
                     if (aufgObj.DeaktiviereNachAusfuehrung)
                     {
-                        string resultstr = string.Empty;
-                        resultstr = datenbank.setDeaktiviertBisNeustartStatus(aufgObj.Id, true);
+                        string resultstr = datenbank.setDeaktiviertBisNeustartStatus(aufgObj.Id, true);
                         if (resultstr != "1")
                         {
                             if (isConsoleMode)
@@ -956,7 +946,7 @@ namespace IxroRix.DoMyJob.Framework.Functions
                 {
                     while (aufgabenThread.IsAlive)
                     {
-                        realPuase(100);
+                        realPause(100);
                         System.Windows.Forms.Application.DoEvents();
                     }
                 }
@@ -985,14 +975,14 @@ namespace IxroRix.DoMyJob.Framework.Functions
         }
 
         /// <summary>
-        /// The argument is in milliseconds. Example: realPuase(100) waits about 100 ms. Exceptions
+        /// The argument is in milliseconds. Example: realPause(100) waits about 100 ms. Exceptions
         /// from Sleep are swallowed.
         /// </summary>
-        private static void realPuase(int sceonds)
+        private static void realPause(int milliseconds)
         {
             try
             {
-                System.Threading.Thread.Sleep(sceonds);
+                System.Threading.Thread.Sleep(milliseconds);
             }
             catch { }
         }

@@ -110,7 +110,7 @@ namespace IxroRix.DoMyJob.Framework.Objects
                               int portErreichbarPort, bool portNichtErreichbar, string portNichtErreichbarIp, int portNichtErreichbarPort,
                               bool anwendungAusgefuehrt, string anwendungAusgefuertName, bool anwendungNichtAusgefuehrt, 
                               string anwendungNichtAusgefuertName, bool dienstAusgefuehrt, string dienstAusgefuertName, bool dienstBeendet,
-                              string dienstBeendetName, bool bestimmteZeit, DateTime bestimmteZeitWert, bool zeitspannde, 
+                              string dienstBeendetName, bool bestimmteZeit, DateTime bestimmteZeitWert, bool zeitspanne, 
                               DateTime zeitspanneStart, DateTime zeitspanndeEnde, bool netzlaufwerkVerbunden, 
                               string netzlaufwerkVerbundenName, bool netzlaufwerkNichtVerbunden, string netzlaufwerkNichtVerbundenName,
                               bool dateiAusfuehren, string dateiAusfuehrenPfad, string dateiAusfuehrenParameter, bool taksBeenden,
@@ -147,9 +147,7 @@ namespace IxroRix.DoMyJob.Framework.Objects
 
             this.BestimmteZeit = bestimmteZeit;
             this.BestimmteZeitWert = bestimmteZeitWert;
-            // The parameter zeitspannde feeds the property Zeitspanne; the names differ, but this
-            // is the window's on/off switch.
-            this.Zeitspanne = zeitspannde;
+            this.Zeitspanne = zeitspanne;
             this.ZeitspanneStart = zeitspanneStart;
             this.ZeitspanndeEnde = zeitspanndeEnde;
 
