@@ -39,7 +39,7 @@ namespace IxroRix.Tests
         {
             Grid[column, 0].Value = value;
             Set("_EinzelbildCurrentCellIndex", column);
-            Set("_EinzelbildCurrenRowIndex", 0);
+            Set("_EinzelbildCurrentRowIndex", 0);
             Call("dgvEinzelbilderGroessen_KeyUp", null, new KeyEventArgs(Keys.D0));
             return new[] { (string)Grid[0, 0].Value, (string)Grid[1, 0].Value };
         }

@@ -203,7 +203,7 @@ namespace IxroRix.ImageResizer
             this.pBeinzelbild.TabStop = false;
             this.pBeinzelbild.Click += new System.EventHandler(this.pBeinzelbild_Click);
             this.pBeinzelbild.DragDrop += new System.Windows.Forms.DragEventHandler(this.pBeinzelbild_DragDrop);
-            this.pBeinzelbild.DragEnter += new System.Windows.Forms.DragEventHandler(this.PBeinzelbild_DragEnter);
+            this.pBeinzelbild.DragEnter += new System.Windows.Forms.DragEventHandler(this.pBeinzelbild_DragEnter);
             // 
             // dgvEinzelbilderGroessen
             // 
@@ -259,7 +259,7 @@ namespace IxroRix.ImageResizer
             this.cbxEinzelbildProportionenBeibehalten.TabIndex = 0;
             this.cbxEinzelbildProportionenBeibehalten.Text = "Proportionen beibehalten";
             this.cbxEinzelbildProportionenBeibehalten.UseVisualStyleBackColor = true;
-            this.cbxEinzelbildProportionenBeibehalten.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.cbxEinzelbildProportionenBeibehalten.CheckedChanged += new System.EventHandler(this.cbxEinzelbildProportionenBeibehalten_CheckedChanged);
             // 
             // tabPage2
             // 

@@ -24,7 +24,7 @@ namespace IxroRix.ImageResizer
                 /// These hold the last entered cell. KeyUp needs them because its sender is the
                 /// editing TextBox, not the grid.
                 /// </summary>
-                private int _EinzelbildCurrenRowIndex, _EinzelbildCurrentCellIndex;
+                private int _EinzelbildCurrentRowIndex, _EinzelbildCurrentCellIndex;
                 private Image _EinzelbildImage;  
                 private string _EinzelbildExtension = "";
         #endregion
@@ -154,7 +154,7 @@ namespace IxroRix.ImageResizer
         /// <summary>
         /// Every drag is accepted here. pBeinzelbild_DragDrop does the file-type check.
         /// </summary>
-        private void PBeinzelbild_DragEnter(object sender, DragEventArgs e)
+        private void pBeinzelbild_DragEnter(object sender, DragEventArgs e)
         {
             // Setzten des Cursors
             e.Effect = DragDropEffects.Move;
@@ -166,20 +166,18 @@ namespace IxroRix.ImageResizer
             {
                 //Bild aus der Zwischenablage auf die Bildbox ziehen
                 String[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
-                String droppedPathFile = String.Empty;
                 // Only the first of several dropped files is used. A drop that is not a file list
                 // makes files null, and the catch shows the error text.
-                droppedPathFile = files[0].ToString();
+                String droppedPathFile = files[0];
 
                 System.IO.FileInfo droppedFile = new System.IO.FileInfo(droppedPathFile);
-                string fileExtension = string.Empty;
-                fileExtension= droppedFile.Extension.ToString().ToLower();
+                string fileExtension = droppedFile.Extension.ToLower();
 
                 // The extension is compared in lower case, so .PNG passes. .tif is not in the
                 // list.
                 if(fileExtension == ".png" || fileExtension == ".gif" || fileExtension == ".jpg" || fileExtension ==".jpeg" || fileExtension ==".tiff" || fileExtension == ".bmp")
                 {
-                    //Gültubges Bildformat,
+                    //Gültiges Bildformat,
                     Image vorherigesBild = _EinzelbildImage;
                     _EinzelbildImage = System.Drawing.Image.FromFile(droppedPathFile);
                     pBeinzelbild.Image = _EinzelbildImage;
@@ -229,18 +227,16 @@ namespace IxroRix.ImageResizer
                 openFileDialog.Multiselect = false;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    String droppedPathFile = String.Empty;
-                    droppedPathFile = openFileDialog.FileName;
+                    String selectedPathFile = openFileDialog.FileName;
 
-                    System.IO.FileInfo openFile = new System.IO.FileInfo(droppedPathFile);
-                    string fileExtension = string.Empty;
-                    fileExtension = openFile.Extension.ToString().ToLower();
+                    System.IO.FileInfo openFile = new System.IO.FileInfo(selectedPathFile);
+                    string fileExtension = openFile.Extension.ToLower();
 
                     if (fileExtension == ".png" || fileExtension == ".gif" || fileExtension == ".jpg" || fileExtension == ".jpeg" || fileExtension == ".tiff" || fileExtension == ".bmp")
                     {
-                        //Gültubges Bildformat,
+                        //Gültiges Bildformat,
                         Image vorherigesBild = _EinzelbildImage;
-                        _EinzelbildImage = System.Drawing.Image.FromFile(droppedPathFile);
+                        _EinzelbildImage = System.Drawing.Image.FromFile(selectedPathFile);
                         pBeinzelbild.Image = _EinzelbildImage;
                         if (vorherigesBild != null) { vorherigesBild.Dispose(); }
                         labelEinzelbildDateiInfos.Text = "Bildgröße: " + _EinzelbildImage.Width + "px x " + _EinzelbildImage.Height + "px (" + Math.Round(_EinzelbildImage.HorizontalResolution, 0).ToString() + " DPI)" + Environment.NewLine + openFile.FullName;
@@ -280,7 +276,7 @@ namespace IxroRix.ImageResizer
             {
                 // An int divided by a double gives a real ratio rather than integer division. For
                 // 800x600 the ratio is 0.75, so a width of 400 gives a height of 300.
-                double height_zu_width_prozent = Convert.ToDouble(_EinzelbildSize.Height / Convert.ToDouble(_EinzelbildSize.Width));
+                double height_zu_width_prozent = _EinzelbildSize.Height / Convert.ToDouble(_EinzelbildSize.Width);
                 foreach (DataGridViewRow row in this.dgvEinzelbilderGroessen.Rows)
                 {
                     try
@@ -325,12 +321,11 @@ namespace IxroRix.ImageResizer
                             {
                                 // ResizeImage returns a new bitmap, so _EinzelbildImage stays the
                                 // unscaled source for every following row.
-                                Image img = _EinzelbildImage;
                                 // The bitmap is stretched to exactly the row's width and height.
                                 // The aspect ratio holds only as far as the table values match it.
                                 // An empty, non-integer or zero value throws here, and the catch
                                 // at the end of the row skips that size with the error message.
-                                img = ResizeImage(img, new Size(Convert.ToInt32(row.Cells[0].Value), Convert.ToInt32(row.Cells[1].Value)));
+                                Image img = ResizeImage(_EinzelbildImage, new Size(Convert.ToInt32(row.Cells[0].Value), Convert.ToInt32(row.Cells[1].Value)));
 
                                 //Wasserzeichen für DEMO-Version
                                 if (_isDemo)
@@ -355,9 +350,9 @@ namespace IxroRix.ImageResizer
                                         // saved in the source picture's format.
                                         img.Save(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(saveFileDialog.FileName), System.IO.Path.GetFileNameWithoutExtension(saveFileDialog.FileName) + " (" + row.Cells[0].Value.ToString() + "x" + row.Cells[1].Value.ToString() + ")" + this._EinzelbildExtension), _EinzelbildImage.RawFormat);
                                     }
-                                    catch (Exception exe)
+                                    catch (Exception ex)
                                     {
-                                        MessageBox.Show(exe.Message.ToString());
+                                        MessageBox.Show(ex.Message.ToString());
                                     }
                                 }
                                 else
@@ -392,18 +387,18 @@ namespace IxroRix.ImageResizer
                                         }
 
                                     }
-                                    catch (Exception exe)
+                                    catch (Exception ex)
                                     {
-                                        MessageBox.Show(exe.Message.ToString());
+                                        MessageBox.Show(ex.Message.ToString());
                                     }
                                 }
 
                                 // A resized size that is not the preview is no longer needed
                                 if (img != pBeinzelbild.Image) { img.Dispose(); }
                             }
-                            catch (Exception exe)
+                            catch (Exception ex)
                             {
-                                MessageBox.Show(exe.Message.ToString());
+                                MessageBox.Show(ex.Message.ToString());
                             }
                         }
                     }
@@ -425,7 +420,7 @@ namespace IxroRix.ImageResizer
         {
             // The Bitmap(Image, Size) constructor scales to exactly the given size and returns a
             // new image that the caller owns. A zero width or height throws.
-            return (Image)(new Bitmap(imgToResize, size));
+            return new Bitmap(imgToResize, size);
         }
 
 
@@ -439,7 +434,7 @@ namespace IxroRix.ImageResizer
             {
                 watermark.SetResolution(imageGraphics.DpiX, imageGraphics.DpiY);
                 // we can now draw (in this case centered) our watermark
-                if (Convert.ToDouble(image.Height / Convert.ToDouble(image.Width)) >= 1)
+                if (image.Height / Convert.ToDouble(image.Width) >= 1)
                 {
                     // The square watermark's side is the width minus 1%, centred vertically. For
                     // 400x600 the side is 396, x is 4 and y is (600-400)/2 = 100, so the mark ends
@@ -467,9 +462,9 @@ namespace IxroRix.ImageResizer
 
 
 
-        #region "Einaelbild - Event-Handling"
+        #region "Einzelbild - Event-Handling"
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void cbxEinzelbildProportionenBeibehalten_CheckedChanged(object sender, EventArgs e)
         {
 
         }
@@ -484,7 +479,7 @@ namespace IxroRix.ImageResizer
             {
                 // CurrentRow or CurrentCell can be null while the grid changes; the empty catch
                 // ignores that case.
-                _EinzelbildCurrenRowIndex = dgvEinzelbilderGroessen.CurrentRow.Index;
+                _EinzelbildCurrentRowIndex = dgvEinzelbilderGroessen.CurrentRow.Index;
                 _EinzelbildCurrentCellIndex = dgvEinzelbilderGroessen.CurrentCell.ColumnIndex;
             }
             catch
@@ -508,7 +503,6 @@ namespace IxroRix.ImageResizer
                 }
 
                 e.Control.KeyUp -= new KeyEventHandler(dgvEinzelbilderGroessen_KeyUp);
-                var cb = e.Control;
                 if (tb != null)
                 {
                     tb.KeyUp += new KeyEventHandler(dgvEinzelbilderGroessen_KeyUp);
@@ -556,36 +550,36 @@ namespace IxroRix.ImageResizer
                     // Column 0 holds the width and column 1 the height.
                     if(_EinzelbildCurrentCellIndex == 0 )
                     {
-                        double height_zu_width_prozent = Convert.ToDouble(_EinzelbildSize.Height / Convert.ToDouble(_EinzelbildSize.Width));
-                        string width_row_value = dgvEinzelbilderGroessen[_EinzelbildCurrentCellIndex, _EinzelbildCurrenRowIndex].EditedFormattedValue.ToString();
+                        double height_zu_width_prozent = _EinzelbildSize.Height / Convert.ToDouble(_EinzelbildSize.Width);
+                        string width_row_value = dgvEinzelbilderGroessen[_EinzelbildCurrentCellIndex, _EinzelbildCurrentRowIndex].EditedFormattedValue.ToString();
                         // An exact "0" or an empty width clears the height instead of computing 0.
                         // Other forms such as "00" still compute.
                         if (width_row_value == "0" || width_row_value == "")
                         {
-                            dgvEinzelbilderGroessen[1, _EinzelbildCurrenRowIndex].Value = "";
+                            dgvEinzelbilderGroessen[1, _EinzelbildCurrentRowIndex].Value = "";
                         }
                         else
                         {
                             // The key filter allows a decimal point, so the value is read with it in any culture
                             double neue_hoehe = Convert.ToDouble(width_row_value, System.Globalization.CultureInfo.InvariantCulture) * height_zu_width_prozent;
-                            dgvEinzelbilderGroessen[1, _EinzelbildCurrenRowIndex].Value = Convert.ToInt32(neue_hoehe).ToString();
+                            dgvEinzelbilderGroessen[1, _EinzelbildCurrentRowIndex].Value = Convert.ToInt32(neue_hoehe).ToString();
                         }
                     }
                     else
                     {
                         //Aus gegebner Höhe die Breite berechnen
-                        double width_zu_height_prozent = Convert.ToDouble(_EinzelbildSize.Width / Convert.ToDouble(_EinzelbildSize.Height));
-                        string height_row_value = dgvEinzelbilderGroessen[_EinzelbildCurrentCellIndex, _EinzelbildCurrenRowIndex].EditedFormattedValue.ToString();
+                        double width_zu_height_prozent = _EinzelbildSize.Width / Convert.ToDouble(_EinzelbildSize.Height);
+                        string height_row_value = dgvEinzelbilderGroessen[_EinzelbildCurrentCellIndex, _EinzelbildCurrentRowIndex].EditedFormattedValue.ToString();
                         if (height_row_value == "0" || height_row_value == "")
                         {
-                            dgvEinzelbilderGroessen[0, _EinzelbildCurrenRowIndex].Value = "";
+                            dgvEinzelbilderGroessen[0, _EinzelbildCurrentRowIndex].Value = "";
                         }
                         else
                         {
                             // This is the inverse ratio. For 1920x1080 a height of 540 gives a
                             // width of 960.
                             double neue_width = Convert.ToDouble(height_row_value, System.Globalization.CultureInfo.InvariantCulture) * width_zu_height_prozent;
-                            dgvEinzelbilderGroessen[0, _EinzelbildCurrenRowIndex].Value = Convert.ToInt32(neue_width).ToString();
+                            dgvEinzelbilderGroessen[0, _EinzelbildCurrentRowIndex].Value = Convert.ToInt32(neue_width).ToString();
                         }
                     }
                 }
@@ -626,9 +620,7 @@ namespace IxroRix.ImageResizer
 
         private void releaseNotesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Bitmap IxroRix_Splash_image = new Bitmap(Resources.SplashScreen);
-            Icon _splashScreenIcon = Resources.icon;
-            IxroRix.Credentials.Forms.releaseNotesForm _releaseNotesForm = new Credentials.Forms.releaseNotesForm("IxroRix ImageResizer",_splashScreenIcon,"",true,"ReleaseNotes");
+            IxroRix.Credentials.Forms.releaseNotesForm _releaseNotesForm = new Credentials.Forms.releaseNotesForm("IxroRix ImageResizer",Resources.icon,"",true,"ReleaseNotes");
             // Same modal pattern as the about box: it is disposed explicitly after closing.
             _releaseNotesForm.ShowDialog();
             _releaseNotesForm.Close();
@@ -730,18 +722,16 @@ namespace IxroRix.ImageResizer
                 openFileDialog.Multiselect = false;
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    String droppedPathFile = String.Empty;
-                    droppedPathFile = openFileDialog.FileName;
+                    String selectedPathFile = openFileDialog.FileName;
 
-                    System.IO.FileInfo openFile = new System.IO.FileInfo(droppedPathFile);
-                    string fileExtension = string.Empty;
-                    fileExtension = openFile.Extension.ToString().ToLower();
+                    System.IO.FileInfo openFile = new System.IO.FileInfo(selectedPathFile);
+                    string fileExtension = openFile.Extension.ToLower();
 
                     if (fileExtension == ".png" || fileExtension == ".gif" || fileExtension == ".jpg" || fileExtension == ".jpeg" || fileExtension == ".tiff" || fileExtension == ".bmp")
                     {
-                        //Gültubges Bildformat,
+                        //Gültiges Bildformat,
                         Image vorherigesBild = _EinzelbildImage;
-                        _EinzelbildImage = System.Drawing.Image.FromFile(droppedPathFile);
+                        _EinzelbildImage = System.Drawing.Image.FromFile(selectedPathFile);
                         pBeinzelbild.Image = _EinzelbildImage;
                         if (vorherigesBild != null) { vorherigesBild.Dispose(); }
                         labelEinzelbildDateiInfos.Text = "Bildgröße: " + _EinzelbildImage.Width + "px x " + _EinzelbildImage.Height + "px (" + Math.Round(_EinzelbildImage.HorizontalResolution, 0).ToString() + " DPI)" + Environment.NewLine + openFile.FullName;
