@@ -27,9 +27,9 @@ namespace IxroRix.DoMyJob.xtraDebugConsole
                 // Runs only after Enter, so a debugger can be attached first.
                 tasking.startTasking(true, true, false);
             }
-            catch (Exception exe)
+            catch (Exception ex)
             {
-                Console.WriteLine("FEHLER: " + exe.Message.ToString());
+                Console.WriteLine("FEHLER: " + ex.Message.ToString());
             }
         }
     }
